@@ -1,0 +1,13 @@
+// Stand-in for Unity's JsonUtility, handed on to Newtonsoft.Json.
+using Newtonsoft.Json;
+
+namespace UnityEngine
+{
+    public static class JsonUtility
+    {
+        public static T FromJson<T>(string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for Unity's MonoBehaviour and WaitForSeconds: a coroutine runs up to its first yield, a WaitForSeconds
+// resumes it that many seconds later on a timer, and it stops once its object is deactivated.
+using System;
+using System.Collections;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour
+    {
+        public GameObject gameObject;
+
+        public void StartCoroutine(IEnumerator routine)
+        {
+            if (gameObject.activeSelf && routine.MoveNext() && routine.Current is WaitForSeconds)
+            {
+                Task.Delay(TimeSpan.FromSeconds(((WaitForSeconds)routine.Current).seconds)).ContinueWith(t => StartCoroutine(routine));
+            }
+        }
+    }
+
+    public class WaitForSeconds
+    {
+        public float seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            this.seconds = seconds;
+        }
+    }
+}
