@@ -152,6 +152,19 @@ public class APIScriptTests : IDisposable
     }
 
     [Fact]
+    public void OfflineStartReadsTheSavedReplyUnderItsOwnKeywords()
+    {
+        DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KDefaultDB, "{\"status\":true,\"data\":[{\"keyword\":\"KshrMsgiOS\",\"value\":\"saved share\"},{\"keyword\":\"KReminMsg\",\"value\":\"saved reminder\"},{\"keyword\":\"KMInterInterval\",\"value\":\"9\"},{\"keyword\":\"KMBundleID\",\"value\":\"com.examplestudio.sampleapp\"},{\"keyword\":\"KVAroid\",\"value\":\"1.0\"}]}", true);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        AndroidJavaObject.InstalledPackages.Add("com.examplestudio.sampleapp");
+        Start();
+        Assert.True(SpinWait.SpinUntil(() => PlayerManagment.IsAPILoad, 5000));
+        Assert.Equal("saved share", PlayerManagment.shareMsgiOS);
+        Assert.Equal("saved reminder", PlayerManagment.LocalNotiLeaveMsg);
+        Assert.Equal("9", PlayerManagment.InterstitialShowIntervalInSec);
+    }
+
+    [Fact]
     public void MarketingSettingsAreFetchedAgainOnlyAfter300Seconds()
     {
         Start();

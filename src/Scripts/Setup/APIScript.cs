@@ -535,7 +535,7 @@ public class APIScript : MonoBehaviour
         t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgiOS);
         if (t31 == string.Empty)
         {
-            t31 = GetValue("KshareMsgiOS", RootObject.data);
+            t31 = GetValue("KshrMsgiOS", RootObject.data);
             DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgiOS, t31, true);
         }
         PlayerManagment.shareMsgiOS = t31;
@@ -543,7 +543,7 @@ public class APIScript : MonoBehaviour
         t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KReminMsg);
         if (t31 == string.Empty)
         {
-            t31 = GetValue("KLocalNotiLeaveMsg", RootObject.data);
+            t31 = GetValue("KReminMsg", RootObject.data);
             DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KReminMsg, t31, true);
         }
         PlayerManagment.LocalNotiLeaveMsg = t31;
@@ -735,7 +735,7 @@ public class APIScript : MonoBehaviour
             t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMInterInterval);
             if (t31 == string.Empty)
             {
-                t31 = GetValue("KMarketInterInterval", RootObject.data);
+                t31 = GetValue("KMInterInterval", RootObject.data);
                 DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMInterInterval, t31, true);
             }
             PlayerManagment.InterstitialShowIntervalInSec = t31;
