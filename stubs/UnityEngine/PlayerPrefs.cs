@@ -14,9 +14,10 @@ namespace UnityEngine
         {
             get
             {
-                if (path != Path.GetFullPath("PlayerPrefs.json"))
+                string file = Path.GetFullPath("PlayerPrefs.json");
+                if (path != file)
                 {
-                    path = Path.GetFullPath("PlayerPrefs.json");
+                    path = file;
                     prefs = File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
                 }
                 return prefs;
