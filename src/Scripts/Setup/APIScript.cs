@@ -194,7 +194,7 @@ public class APIScript : MonoBehaviour
         else
         {
             DateTime old = new DateTime(Convert.ToInt64(tempapiCallTime));
-            if (DateTime.Now.Subtract(old).TotalSeconds < Convert.ToDouble("300"))
+            if (DateTime.Now.Subtract(old).TotalSeconds < 300)
             {
                 GetDatabaseValue();
             }
@@ -777,10 +777,10 @@ public class APIScript : MonoBehaviour
     private string GetValue(string key, RootObjectAPIJsonResponse.KeyValueDisc[] data)
     {
         string str = string.Empty;
-        var lst = (from RootObjectAPIJsonResponse.KeyValueDisc a in data where a.keyword == key select a).ToList<RootObjectAPIJsonResponse.KeyValueDisc>();
-        if (lst.Count() > 0)
+        var lst = (from a in data where a.keyword == key select a).ToList();
+        if (lst.Count > 0)
         {
-            str = lst.ToList<RootObjectAPIJsonResponse.KeyValueDisc>().First().value.ToString();
+            str = lst.First().value.ToString();
         }
         return str;
     }
