@@ -62,10 +62,13 @@ public class APIScriptTests : IDisposable
 
     void Stop()
     {
-        if (APIScript.Instance != null)
+        lock (MonoBehaviour.MainThread)
         {
-            APIScript.Instance.gameObject.SetActive(false);
-            PhoenixAds.Instance.gameObject.SetActive(false);
+            if (APIScript.Instance != null)
+            {
+                APIScript.Instance.gameObject.SetActive(false);
+                PhoenixAds.Instance.gameObject.SetActive(false);
+            }
         }
     }
 

@@ -34,7 +34,12 @@ namespace UnityEngine
         {
             MethodInfo method = component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (method != null)
-                method.Invoke(component, null);
+            {
+                lock (MonoBehaviour.MainThread)
+                {
+                    method.Invoke(component, null);
+                }
+            }
         }
     }
 }
