@@ -64,8 +64,8 @@ public class APIScript : MonoBehaviour
     {
         if (PlayerManagment.IsAPILoad == false)
         {
-            string speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledDate);
-            if (speed == string.Empty)
+            string value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledDate);
+            if (value == string.Empty)
             {
                 /*If first time*/
                 if (Application.internetReachability != NetworkReachability.NotReachable)
@@ -95,8 +95,8 @@ public class APIScript : MonoBehaviour
                 }
                 if (MarketingScript.MarketAppBundleID != string.Empty && MarketingScript.checkPackageAppIsPresent(MarketingScript.MarketAppBundleID))
                 {
-                    speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAPICallToday);
-                    if (speed == DateTime.Now.ToString("dd-MM-yyyy"))
+                    value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAPICallToday);
+                    if (value == DateTime.Now.ToString("dd-MM-yyyy"))
                     {
                         /*Marketing called*/
                         MarketUserApiConfig();
@@ -118,8 +118,8 @@ public class APIScript : MonoBehaviour
                 }
                 else
                 {
-                    speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAPICallToday);
-                    if (speed == DateTime.Now.ToString("dd-MM-yyyy"))
+                    value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAPICallToday);
+                    if (value == DateTime.Now.ToString("dd-MM-yyyy"))
                     {
                         /*one api call today*/
                         GetDatabaseValue();
@@ -140,32 +140,32 @@ public class APIScript : MonoBehaviour
                     }
                 }
             }
-            speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdsShow);
-            if (speed == string.Empty)
+            value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdsShow);
+            if (value == string.Empty)
                 PlayerManagment.IsAdsShow = true;
             else
-                PlayerManagment.IsAdsShow = Convert.ToBoolean(speed);
+                PlayerManagment.IsAdsShow = Convert.ToBoolean(value);
 
             if (PlayerManagment.IsAdsShow == false)
                 PlayerManagment.IsAdminAdsShow = false;
             else
             {
-                speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow);
-                if (speed == string.Empty)
+                value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow);
+                if (value == string.Empty)
                     PlayerManagment.IsAdminAdsShow = true;
                 else
-                    PlayerManagment.IsAdminAdsShow = Convert.ToBoolean(speed);
+                    PlayerManagment.IsAdminAdsShow = Convert.ToBoolean(value);
             }
 
             PlayerManagment.GameStartTime = DateTime.Now.Ticks.ToString();
-            speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KCurrentVersion);
-            if (speed == string.Empty)
+            value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KCurrentVersion);
+            if (value == string.Empty)
             {
                 DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KCurrentVersion, Application.version, true);
             }
             else
             {
-                if (speed != Application.version)
+                if (value != Application.version)
                 {
                     DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAppUpdatedTime, DateTime.Now.Ticks.ToString(), true);
                 }
@@ -207,11 +207,11 @@ public class APIScript : MonoBehaviour
     }
     void GetDatabaseValue()
     {
-        string speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow);
-        if (speed == string.Empty)
+        string value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow);
+        if (value == string.Empty)
             PlayerManagment.IsAdminAdsShow = true;
         else
-            PlayerManagment.IsAdminAdsShow = Convert.ToBoolean(speed);
+            PlayerManagment.IsAdminAdsShow = Convert.ToBoolean(value);
 
         PlayerManagment.AdsiOSBannerId = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSBnrId);
         PlayerManagment.AdsiOSInterstitialId = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSInterId);
@@ -226,11 +226,11 @@ public class APIScript : MonoBehaviour
 
         PlayerManagment.FacebookPageLink = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KFbLink);
 
-        speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsStore);
-        if (speed == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsStore);
+        if (value == string.Empty)
             PlayerManagment.IsOurStoreLoad = true;
         else
-            PlayerManagment.IsOurStoreLoad = Convert.ToBoolean(speed);
+            PlayerManagment.IsOurStoreLoad = Convert.ToBoolean(value);
 
         PlayerManagment.APIOurStoreLink = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAPIStore);
 
@@ -246,11 +246,11 @@ public class APIScript : MonoBehaviour
 
         if (PlayerManagment.RemoveAdsPopupShowGamePlay == string.Empty) PlayerManagment.RemoveAdsPopupShowGamePlay = "5";
 
-        speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsPlayScrBnr);
-        if (speed == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsPlayScrBnr);
+        if (value == string.Empty)
             PlayerManagment.IsPlayingScreenBannerShow = false;
         else
-            PlayerManagment.IsPlayingScreenBannerShow = Convert.ToBoolean(speed);
+            PlayerManagment.IsPlayingScreenBannerShow = Convert.ToBoolean(value);
 
         PlayerManagment.MinimumInterstitialShowInSec = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMinInterSec);
 
@@ -266,11 +266,11 @@ public class APIScript : MonoBehaviour
 
         if (PlayerManagment.AdblockTimeInSec == string.Empty) PlayerManagment.AdblockTimeInSec = "7200";
 
-        speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipAfterLoad);
-        if (speed == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipAfterLoad);
+        if (value == string.Empty)
             PlayerManagment.InterstitialSkipAfterLoad = "0";
         else
-            PlayerManagment.InterstitialSkipAfterLoad = speed;
+            PlayerManagment.InterstitialSkipAfterLoad = value;
 
         PlayerManagment.shareMsgAndroid = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgAroid);
 
@@ -294,17 +294,17 @@ public class APIScript : MonoBehaviour
 
         PlayerManagment.HardiOS = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHrdiOS);
 
-        speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KViOS);
-        if (speed == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KViOS);
+        if (value == string.Empty)
             PlayerManagment.VersioniOS = "1.0";
         else
-            PlayerManagment.VersioniOS = speed;
+            PlayerManagment.VersioniOS = value;
 
-        speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KVAroid);
-        if (speed == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KVAroid);
+        if (value == string.Empty)
             PlayerManagment.VersionAndroid = "1.0";
         else
-            PlayerManagment.VersionAndroid = speed;
+            PlayerManagment.VersionAndroid = value;
 
         PlayerManagment.HardiOSMsg = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHiOSMsg);
 
@@ -325,12 +325,12 @@ public class APIScript : MonoBehaviour
 
         MarketingScript.MarketSkuName = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMSku);
 
-        speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KComImpMsg);
-        if (speed == string.Empty) speed = "Task Successfully Complete.";
-        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.CompleteImp, speed);
-        speed = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KSucImpMsg);
-        if (speed == string.Empty) speed = "your impression complete.you can visit appropriate ads and complete your task.";
-        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.SuccessImp, speed);
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KComImpMsg);
+        if (value == string.Empty) value = "Task Successfully Complete.";
+        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.CompleteImp, value);
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KSucImpMsg);
+        if (value == string.Empty) value = "your impression complete.you can visit appropriate ads and complete your task.";
+        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.SuccessImp, value);
         MarketingScript.MarketPath = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMPath);
 
         if (MarketingScript.MarketPath == string.Empty) MarketingScript.MarketPath = "samplevendor";
