@@ -351,10 +351,10 @@ public class APIScript : MonoBehaviour
     }
     private void ApiCallSaveInDB()
     {
-        string c = HttpScript.Instance.Get(PlayerManagment.OurAPIGetLink);
+        string json = HttpScript.Instance.Get(PlayerManagment.OurAPIGetLink);
         try
         {
-            RootObjectAPIJsonResponse RootObject = JsonUtility.FromJson<RootObjectAPIJsonResponse>(c);
+            RootObjectAPIJsonResponse RootObject = JsonUtility.FromJson<RootObjectAPIJsonResponse>(json);
             if (RootObject.status == true)
             {
                 RootObjectAPIJsonResponse.KeyValueDisc[] data = RootObject.data;
@@ -362,7 +362,7 @@ public class APIScript : MonoBehaviour
                 {
                     DatabaseScript.SetDataWithoutKey(data[a].keyword, data[a].value, true);
                 }
-                DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KDefaultDB, c, true);
+                DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KDefaultDB, json, true);
                 GetDatabaseValue();
             }
             else
@@ -378,15 +378,15 @@ public class APIScript : MonoBehaviour
 
     void SetDefaultValue()
     {
-        string a = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KDefaultDB);
+        string json = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KDefaultDB);
 
-        if (a == string.Empty)
+        if (json == string.Empty)
         {
-            a = newJson;
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KDefaultDB, a, true);
+            json = newJson;
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KDefaultDB, json, true);
         }
 
-        RootObjectAPIJsonResponse RootObject = JsonUtility.FromJson<RootObjectAPIJsonResponse>(a);
+        RootObjectAPIJsonResponse RootObject = JsonUtility.FromJson<RootObjectAPIJsonResponse>(json);
 
         string t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow);
         if (t31 == string.Empty)
