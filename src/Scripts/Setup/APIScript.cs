@@ -388,390 +388,390 @@ public class APIScript : MonoBehaviour
 
         RootObjectAPIJsonResponse RootObject = JsonUtility.FromJson<RootObjectAPIJsonResponse>(json);
 
-        string t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow);
-        if (t31 == string.Empty)
+        string value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KIsAdminAdsShow", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow, t31, true);
+            value = GetValue("KIsAdminAdsShow", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KIsAdminAdsShow, value, true);
         }
-        if (t31 == string.Empty)
+        if (value == string.Empty)
             PlayerManagment.IsAdminAdsShow = false;
         else
-            PlayerManagment.IsAdminAdsShow = Convert.ToBoolean(t31);
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSBnrId);
-        if (t31 == string.Empty)
+            PlayerManagment.IsAdminAdsShow = Convert.ToBoolean(value);
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSBnrId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KiOSBnrId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSBnrId, t31, true);
+            value = GetValue("KiOSBnrId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSBnrId, value, true);
         }
-        PlayerManagment.AdsiOSBannerId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSInterId);
-        if (t31 == string.Empty)
+        PlayerManagment.AdsiOSBannerId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSInterId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KiOSInterId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSInterId, t31, true);
+            value = GetValue("KiOSInterId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSInterId, value, true);
         }
-        PlayerManagment.AdsiOSInterstitialId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSVideoId);
-        if (t31 == string.Empty)
+        PlayerManagment.AdsiOSInterstitialId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSVideoId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KiOSVideoId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSVideoId, t31, true);
+            value = GetValue("KiOSVideoId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSVideoId, value, true);
         }
-        PlayerManagment.AdsiOSVideoId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAroidBnrId);
-        if (t31 == string.Empty)
+        PlayerManagment.AdsiOSVideoId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAroidBnrId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KAroidBnrId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAroidBnrId, t31, true);
+            value = GetValue("KAroidBnrId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAroidBnrId, value, true);
         }
-        PlayerManagment.AdsAndroidBannerId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAroidInterId);
-        if (t31 == string.Empty)
+        PlayerManagment.AdsAndroidBannerId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAroidInterId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KAroidInterId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAroidInterId, t31, true);
+            value = GetValue("KAroidInterId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAroidInterId, value, true);
         }
-        PlayerManagment.AdsAndroidInterstitialId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAroidVideoId);
-        if (t31 == string.Empty)
+        PlayerManagment.AdsAndroidInterstitialId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAroidVideoId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KAroidVideoId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAroidVideoId, t31, true);
+            value = GetValue("KAroidVideoId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAroidVideoId, value, true);
         }
-        PlayerManagment.AdsAndroidVideoId = t31;
+        PlayerManagment.AdsAndroidVideoId = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOShp);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOShp);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KiOShp", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOShp, t31, true);
+            value = GetValue("KiOShp", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOShp, value, true);
         }
-        PlayerManagment.AppStoreHomepage = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KPlayhp);
-        if (t31 == string.Empty)
+        PlayerManagment.AppStoreHomepage = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KPlayhp);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KPlayhp", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KPlayhp, t31, true);
+            value = GetValue("KPlayhp", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KPlayhp, value, true);
         }
-        PlayerManagment.PlayStoreHomepage = t31;
+        PlayerManagment.PlayStoreHomepage = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KFbLink);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KFbLink);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KFbLink", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KFbLink, t31, true);
+            value = GetValue("KFbLink", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KFbLink, value, true);
         }
-        PlayerManagment.FacebookPageLink = t31;
+        PlayerManagment.FacebookPageLink = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsStore);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsStore);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KIsStore", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KIsStore, t31, true);
+            value = GetValue("KIsStore", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KIsStore, value, true);
         }
-        if (t31 == string.Empty)
+        if (value == string.Empty)
             PlayerManagment.IsOurStoreLoad = false;
         else
-            PlayerManagment.IsOurStoreLoad = Convert.ToBoolean(t31);
+            PlayerManagment.IsOurStoreLoad = Convert.ToBoolean(value);
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAPIStore);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAPIStore);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KAPIStore", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAPIStore, t31, true);
+            value = GetValue("KAPIStore", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAPIStore, value, true);
         }
-        PlayerManagment.APIOurStoreLink = t31;
+        PlayerManagment.APIOurStoreLink = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KRateCompSec);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KRateCompSec);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KRateCompSec", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KRateCompSec, t31, true);
+            value = GetValue("KRateCompSec", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KRateCompSec, value, true);
         }
-        PlayerManagment.RateCompulsoryTimeSec = t31;
+        PlayerManagment.RateCompulsoryTimeSec = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopSec);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopSec);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KRemovePopSec", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopSec, t31, true);
+            value = GetValue("KRemovePopSec", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopSec, value, true);
         }
-        PlayerManagment.RemoveAdsPopupShowInSec = t31;
+        PlayerManagment.RemoveAdsPopupShowInSec = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopCnt);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopCnt);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KRemovePopCnt", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopCnt, t31, true);
+            value = GetValue("KRemovePopCnt", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KRemovePopCnt, value, true);
         }
-        PlayerManagment.RemoveAdsPopupShowGamePlay = t31;
+        PlayerManagment.RemoveAdsPopupShowGamePlay = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipAfterLoad);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipAfterLoad);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KInterSkipAfterLoad", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipAfterLoad, t31, true);
+            value = GetValue("KInterSkipAfterLoad", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipAfterLoad, value, true);
         }
-        PlayerManagment.InterstitialSkipAfterLoad = t31;
+        PlayerManagment.InterstitialSkipAfterLoad = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KPageInterDelay);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KPageInterDelay);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KPageInterDelay", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KPageInterDelay, t31, true);
+            value = GetValue("KPageInterDelay", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KPageInterDelay, value, true);
         }
-        PlayerManagment.PageInterstitialDelay = t31;
+        PlayerManagment.PageInterstitialDelay = value;
 
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgAroid);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgAroid);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KshrMsgAroid", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgAroid, t31, true);
+            value = GetValue("KshrMsgAroid", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgAroid, value, true);
         }
-        PlayerManagment.shareMsgAndroid = t31;
+        PlayerManagment.shareMsgAndroid = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgiOS);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgiOS);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KshrMsgiOS", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgiOS, t31, true);
+            value = GetValue("KshrMsgiOS", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KshrMsgiOS, value, true);
         }
-        PlayerManagment.shareMsgiOS = t31;
+        PlayerManagment.shareMsgiOS = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KReminMsg);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KReminMsg);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KReminMsg", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KReminMsg, t31, true);
+            value = GetValue("KReminMsg", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KReminMsg, value, true);
         }
-        PlayerManagment.LocalNotiLeaveMsg = t31;
+        PlayerManagment.LocalNotiLeaveMsg = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KBnrAdsSec);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KBnrAdsSec);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KBnrAdsSec", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KBnrAdsSec, t31, true);
+            value = GetValue("KBnrAdsSec", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KBnrAdsSec, value, true);
         }
-        PlayerManagment.BannerAdsSec = t31;
+        PlayerManagment.BannerAdsSec = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KFbiOSId);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KFbiOSId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KFbiOSId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KFbiOSId, t31, true);
+            value = GetValue("KFbiOSId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KFbiOSId, value, true);
         }
-        PlayerManagment.FbAppiOSId = t31;
+        PlayerManagment.FbAppiOSId = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KFbPlayId);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KFbPlayId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KFbPlayId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KFbPlayId, t31, true);
+            value = GetValue("KFbPlayId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KFbPlayId, value, true);
         }
-        PlayerManagment.FbAppAndroidId = t31;
+        PlayerManagment.FbAppAndroidId = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHrdAroid);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHrdAroid);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KHrdAroid", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHrdAroid, t31, true);
+            value = GetValue("KHrdAroid", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHrdAroid, value, true);
         }
-        PlayerManagment.HardAndroid = t31;
+        PlayerManagment.HardAndroid = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHrdiOS);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHrdiOS);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KHrdiOS", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHrdiOS, t31, true);
+            value = GetValue("KHrdiOS", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHrdiOS, value, true);
         }
-        PlayerManagment.HardiOS = t31;
+        PlayerManagment.HardiOS = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KViOS);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KViOS);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KViOS", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KViOS, t31, true);
+            value = GetValue("KViOS", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KViOS, value, true);
         }
-        PlayerManagment.VersioniOS = t31;
+        PlayerManagment.VersioniOS = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KVAroid);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KVAroid);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KVAroid", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KVAroid, t31, true);
+            value = GetValue("KVAroid", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KVAroid, value, true);
         }
-        PlayerManagment.VersionAndroid = t31;
+        PlayerManagment.VersionAndroid = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHiOSMsg);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHiOSMsg);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KHiOSMsg", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHiOSMsg, t31, true);
+            value = GetValue("KHiOSMsg", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHiOSMsg, value, true);
         }
-        PlayerManagment.HardiOSMsg = t31;
+        PlayerManagment.HardiOSMsg = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHAroidMsg);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KHAroidMsg);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KHAroidMsg", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHAroidMsg, t31, true);
+            value = GetValue("KHAroidMsg", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KHAroidMsg, value, true);
         }
-        PlayerManagment.HardAnroidMsg = t31;
+        PlayerManagment.HardAnroidMsg = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsPlayScrBnr);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KIsPlayScrBnr);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KIsPlayScrBnr", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KIsPlayScrBnr, t31, true);
+            value = GetValue("KIsPlayScrBnr", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KIsPlayScrBnr, value, true);
         }
 
-        if (t31 == string.Empty)
+        if (value == string.Empty)
             PlayerManagment.IsPlayingScreenBannerShow = true;
         else
-            PlayerManagment.IsPlayingScreenBannerShow = Convert.ToBoolean(t31);
+            PlayerManagment.IsPlayingScreenBannerShow = Convert.ToBoolean(value);
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMinInterSec);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMinInterSec);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMinInterSec", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMinInterSec, t31, true);
+            value = GetValue("KMinInterSec", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMinInterSec, value, true);
         }
-        PlayerManagment.MinimumInterstitialShowInSec = t31;
+        PlayerManagment.MinimumInterstitialShowInSec = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMinInterCnt);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMinInterCnt);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMinInterCnt", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMinInterCnt, t31, true);
+            value = GetValue("KMinInterCnt", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMinInterCnt, value, true);
         }
-        PlayerManagment.MinimumInterstitialShowInGamePlay = t31;
+        PlayerManagment.MinimumInterstitialShowInGamePlay = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterIntervalSec);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterIntervalSec);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KInterIntervalSec", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KInterIntervalSec, t31, true);
+            value = GetValue("KInterIntervalSec", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KInterIntervalSec, value, true);
         }
-        PlayerManagment.InterstitialShowIntervalInSec = t31;
+        PlayerManagment.InterstitialShowIntervalInSec = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAdblockSec);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAdblockSec);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KAdblockSec", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAdblockSec, t31, true);
+            value = GetValue("KAdblockSec", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAdblockSec, value, true);
         }
-        PlayerManagment.AdblockTimeInSec = t31;
+        PlayerManagment.AdblockTimeInSec = value;
 
         //Marketing
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMInterCnt);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMInterCnt);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMInterCnt", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMInterCnt, t31, true);
+            value = GetValue("KMInterCnt", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMInterCnt, value, true);
         }
-        MarketingScript.MarketInterCount = t31 == string.Empty ? "0" : t31;
+        MarketingScript.MarketInterCount = value == string.Empty ? "0" : value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMAPI);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMAPI);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMAPI", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMAPI, t31, true);
+            value = GetValue("KMAPI", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMAPI, value, true);
         }
-        MarketingScript.MarketAPI = t31;
+        MarketingScript.MarketAPI = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMBundleID);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMBundleID);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMBundleID", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMBundleID, t31, true);
+            value = GetValue("KMBundleID", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMBundleID, value, true);
         }
         
-        MarketingScript.MarketAppBundleID = t31;
+        MarketingScript.MarketAppBundleID = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMImprSec);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMImprSec);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMImprSec", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMImprSec, t31, true);
+            value = GetValue("KMImprSec", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMImprSec, value, true);
         }
-        MarketingScript.ImpressionTime = t31;
+        MarketingScript.ImpressionTime = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMSku);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMSku);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMSku", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMSku, t31, true);
+            value = GetValue("KMSku", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMSku, value, true);
         }
-        MarketingScript.MarketSkuName = t31;
+        MarketingScript.MarketSkuName = value;
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KComImpMsg);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KComImpMsg);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KComImpMsg", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KComImpMsg, t31, true);
+            value = GetValue("KComImpMsg", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KComImpMsg, value, true);
         }
-        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.CompleteImp, t31);
+        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.CompleteImp, value);
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KSucImpMsg);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KSucImpMsg);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KSucImpMsg", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KSucImpMsg, t31, true);
+            value = GetValue("KSucImpMsg", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KSucImpMsg, value, true);
         }
-        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.SuccessImp, t31);
+        PopUpButtonSript.UpdateItem(PopUpButtonSript.BtnCondition.SuccessImp, value);
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMPath);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMPath);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KMPath", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMPath, t31, true);
+            value = GetValue("KMPath", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMPath, value, true);
         }
-        MarketingScript.MarketPath = t31;
+        MarketingScript.MarketPath = value;
 
         if (PhoenixAndroidPermission.Instance.CheckOurMarketingUser() && (Application.isMobilePlatform) && MarketingScript.checkPackageAppIsPresent(MarketingScript.MarketAppBundleID))
         {//Marketing
-            t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMInterInterval);
-            if (t31 == string.Empty)
+            value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KMInterInterval);
+            if (value == string.Empty)
             {
-                t31 = GetValue("KMInterInterval", RootObject.data);
-                DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMInterInterval, t31, true);
+                value = GetValue("KMInterInterval", RootObject.data);
+                DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KMInterInterval, value, true);
             }
-            PlayerManagment.InterstitialShowIntervalInSec = t31;
+            PlayerManagment.InterstitialShowIntervalInSec = value;
             PlayerManagment.MinimumInterstitialShowInSec = "0";
             DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KInterIntervalSec, PlayerManagment.InterstitialShowIntervalInSec, true);
         }
         //end Marketing
 
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGameId);
-        if (t31 == string.Empty)
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGameId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KAndroidGameId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGameId, t31, true);
+            value = GetValue("KAndroidGameId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGameId, value, true);
         }
-        PlayerManagment.AndroidGameId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSGameId);
-        if (t31 == string.Empty)
+        PlayerManagment.AndroidGameId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSGameId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KiOSGameId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSGameId, t31, true);
+            value = GetValue("KiOSGameId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSGameId, value, true);
         }
-        PlayerManagment.iOSGameId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGamePlacementId);
-        if (t31 == string.Empty)
+        PlayerManagment.iOSGameId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGamePlacementId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KAndroidGamePlacementId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGamePlacementId, t31, true);
+            value = GetValue("KAndroidGamePlacementId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAndroidGamePlacementId, value, true);
         }
-        PlayerManagment.AndroidGamePlacementId = t31;
-        t31 = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSGamePlacementId);
-        if (t31 == string.Empty)
+        PlayerManagment.AndroidGamePlacementId = value;
+        value = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KiOSGamePlacementId);
+        if (value == string.Empty)
         {
-            t31 = GetValue("KiOSGamePlacementId", RootObject.data);
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSGamePlacementId, t31, true);
+            value = GetValue("KiOSGamePlacementId", RootObject.data);
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KiOSGamePlacementId, value, true);
         }
-        PlayerManagment.iOSGamePlacementId = t31;
+        PlayerManagment.iOSGamePlacementId = value;
     }
 
     private string GetValue(string key, RootObjectAPIJsonResponse.KeyValueDisc[] data)
